@@ -1,0 +1,27 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+[System.Serializable]
+public class BestScore : MonoBehaviour
+{
+	public Text Hud;
+	
+	public BestScore()
+	{
+		Hud = (Text)(GetComponent(typeof(Text)));
+	}
+	
+	public virtual void Start()
+	{
+	}
+	
+	public virtual void Update()
+	{
+		// Reads the stored best every frame, so it shows zero until one is saved.
+		Hud.text = (("R$ ") + PlayerPrefs.GetInt("BestScore"));
+	}
+	
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,39 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+[System.Serializable]
+public class Pontos : MonoBehaviour
+{
+	public static int pontos;
+	public Text Hud;
+	
+	public Pontos()
+	{
+		Hud = (Text)(GetComponent(typeof(Text)));
+	}
+	
+	static Pontos()
+	{
+		pontos = 0;
+	}
+	
+	public virtual void Start()
+	{
+	}
+	
+	public virtual void Update()
+	{
+		bool isTrue = true;
+		Hud.text = (("R$ ") + pontos);
+		// Saves only after death and only when the run beats the stored best; it is checked every
+		// frame.
+		if (((Player.morreu == isTrue) && (pontos > PlayerPrefs.GetInt("BestScore"))))
+		{
+			PlayerPrefs.SetInt("BestScore", pontos);
+		}
+	}
+	
+	public virtual void Main()
+	{
+	}
+}

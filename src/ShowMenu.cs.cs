@@ -1,0 +1,44 @@
+using UnityEngine;
+using System.Collections;
+
+[System.Serializable]
+public class ShowMenu : MonoBehaviour
+{
+	public GameObject other;
+	
+	
+	public ShowMenu()
+	{
+		other = gameObject;
+	}
+	
+	public virtual void Start()
+	{
+	}
+	
+	public virtual void Update()
+	{
+		bool morreu = true;
+		if ((Player.morreu == morreu))
+		{
+			// After death this starts a new coroutine every frame, and each one shows the menu 1.4
+			// s later.
+			StartCoroutine(menu());
+		}
+		
+		if ((Player.morreu == false))
+		{
+			other.gameObject.SetActive(false);
+		}
+	}
+	
+	public virtual IEnumerator menu()
+	{
+		yield return new WaitForSeconds(1.4f);
+		other.gameObject.SetActive(true);
+	}
+	
+	public virtual void Main()
+	{
+	}
+}
