@@ -1,5 +1,5 @@
-// A plain stand-in for the Unity engine, which can't be had here. It holds only the members that the
-// scripts in src/ call, plus the few that the start (example/) and the tests use to drive and read the scene.
+// A plain stand-in for the Unity engine, which can't be had here: the members that the scripts in src/
+// call, and the few that the start (example/) and the tests use to drive and read the scene.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -10,10 +10,7 @@ namespace UnityEngine
 {
 	public class Object
 	{
-		public static T Instantiate<T>(T original) where T : Component
-		{
-			return Instantiate(original, original.transform.position, original.transform.rotation);
-		}
+		public static T Instantiate<T>(T original) where T : Component => Instantiate(original, original.transform.position, original.transform.rotation);
 		
 		// Copies the prefab's components with their field values; no constructor runs again.
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Component
@@ -32,18 +29,15 @@ namespace UnityEngine
 		}
 		
 		// The object leaves the scene at the end of the frame.
-		public static void Destroy(GameObject obj)
-		{
-			obj.destroyed = true;
-		}
+		public static void Destroy(GameObject obj) => obj.destroyed = true;
 	}
 	
 	public class GameObject
 	{
-		// The objects of the loaded scene; a prefab is an object taken out of it.
-		public static List<GameObject> scene = new List<GameObject>();
+		// The loaded scene; a prefab is an object taken out of it.
+		public static List<GameObject> scene = new();
 		internal static GameObject adding;
-		internal List<Component> components = new List<Component>();
+		internal List<Component> components = new();
 		internal bool destroyed;
 		public string name;
 		public string tag = "Untagged";
@@ -61,10 +55,7 @@ namespace UnityEngine
 		
 		public static GameObject Find(string name) => scene.FirstOrDefault(g => g.name == name && g.activeSelf);
 		
-		public void SetActive(bool value)
-		{
-			activeSelf = value;
-		}
+		public void SetActive(bool value) => activeSelf = value;
 		
 		// The component is attached before its constructor body runs.
 		public Component AddComponent(Type type)
@@ -98,80 +89,35 @@ namespace UnityEngine
 	
 	public class MonoBehaviour : Component
 	{
-		public void StartCoroutine(IEnumerator routine)
-		{
-			PlayerLoop.Resume(gameObject, routine);
-		}
+		public void StartCoroutine(IEnumerator routine) => PlayerLoop.Resume(gameObject, routine);
 	}
 	
-	public class WaitForSeconds
-	{
-		public float seconds;
-		
-		public WaitForSeconds(float seconds)
-		{
-			this.seconds = seconds;
-		}
-	}
+	public record WaitForSeconds(float seconds);
 	
 	public class Transform : Component
 	{
 		public Vector3 position;
 		public Quaternion rotation = Quaternion.Euler(0, 0, 0);
 		
-		public void Rotate(float x, float y, float z)
-		{
-			rotation = rotation * Quaternion.Euler(x, y, z);
-		}
+		public void Rotate(float x, float y, float z) => rotation = rotation * Quaternion.Euler(x, y, z);
 		
 		// Along the object's own facing.
-		public void Translate(float x, float y, float z)
-		{
-			position = position + TransformDirection(new Vector3(x, y, z));
-		}
+		public void Translate(float x, float y, float z) => position = position + TransformDirection(new Vector3(x, y, z));
 		
 		public Vector3 TransformDirection(Vector3 v) => rotation * v;
 	}
 	
-	public struct Vector2
-	{
-		public float x, y;
-		
-		public Vector2(float x, float y)
-		{
-			this.x = x;
-			this.y = y;
-		}
-	}
+	public record struct Vector2(float x, float y);
 	
-	public struct Vector3
+	public record struct Vector3(float x, float y, float z)
 	{
 		public static readonly Vector3 zero;
-		public float x, y, z;
-		
-		public Vector3(float x, float y, float z)
-		{
-			this.x = x;
-			this.y = y;
-			this.z = z;
-		}
-		
 		public static Vector3 operator *(Vector3 v, float f) => new Vector3(v.x * f, v.y * f, v.z * f);
 		public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
 	}
 	
-	public struct Quaternion
+	public record struct Quaternion(float x, float y, float z, float w)
 	{
-		public float x, y, z, w;
-		
-		public Quaternion(float x, float y, float z, float w)
-		{
-			this.x = x;
-			this.y = y;
-			this.z = z;
-			this.w = w;
-		}
-		
 		// Degrees, turned about z, then x, then y.
 		public static Quaternion Euler(float x, float y, float z) => Turn(y, 0, 1, 0) * Turn(x, 1, 0, 0) * Turn(z, 0, 0, 1);
 		
@@ -233,7 +179,7 @@ namespace UnityEngine
 	public static class Application
 	{
 		// The scenes by name, each built by what the start registers.
-		public static Dictionary<string, Action> levels = new Dictionary<string, Action>();
+		public static Dictionary<string, Action> levels = new();
 		
 		public static void LoadLevel(string name)
 		{
@@ -251,12 +197,9 @@ namespace UnityEngine
 	
 	public class Material
 	{
-		Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
+		Dictionary<string, Vector2> offsets = new();
 		
-		public void SetTextureOffset(string name, Vector2 value)
-		{
-			offsets[name] = value;
-		}
+		public void SetTextureOffset(string name, Vector2 value) => offsets[name] = value;
 		
 		public Vector2 GetTextureOffset(string name) => offsets.GetValueOrDefault(name);
 	}
@@ -268,12 +211,9 @@ namespace UnityEngine
 	
 	public class Animator : Component
 	{
-		Dictionary<string, float> values = new Dictionary<string, float>();
+		Dictionary<string, float> values = new();
 		
-		public void SetFloat(string name, float value)
-		{
-			values[name] = value;
-		}
+		public void SetFloat(string name, float value) => values[name] = value;
 		
 		public float GetFloat(string name) => values.GetValueOrDefault(name);
 	}
@@ -301,13 +241,10 @@ namespace UnityEngine
 	// The engine's frame: Start, Update, OnTriggerEnter, due coroutines, then destroyed objects leave.
 	public static class PlayerLoop
 	{
-		static List<(GameObject owner, IEnumerator routine, float due)> routines = new List<(GameObject, IEnumerator, float)>();
-		static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
+		static List<(GameObject owner, IEnumerator routine, float due)> routines = new();
+		static HashSet<(Collider, Collider)> touching = new();
 		
-		internal static void Call(Component c, string method, params object[] args)
-		{
-			c.GetType().GetMethod(method)?.Invoke(c, args);
-		}
+		internal static void Call(Component c, string method, params object[] args) => c.GetType().GetMethod(method)?.Invoke(c, args);
 		
 		internal static void Resume(GameObject owner, IEnumerator routine)
 		{
