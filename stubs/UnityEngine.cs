@@ -112,6 +112,7 @@ namespace UnityEngine
 	public record struct Vector3(float x, float y, float z)
 	{
 		public static readonly Vector3 zero;
+		public float x = x, y = y, z = z;
 		public static Vector3 operator *(Vector3 v, float f) => new Vector3(v.x * f, v.y * f, v.z * f);
 		public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
 	}
