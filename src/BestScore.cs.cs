@@ -8,11 +8,11 @@ public class BestScore : MonoBehaviour
 	
 	public BestScore()
 	{
-		Hud = (Text)(GetComponent(typeof(Text)));
 	}
 	
 	public virtual void Start()
 	{
+		Hud = (Text)(GetComponent(typeof(Text)));
 	}
 	
 	public virtual void Update()

@@ -8,11 +8,11 @@ public class Confirmar : MonoBehaviour
 	
 	public Confirmar()
 	{
-		anim = (Animator)(GetComponent(typeof(Animator)));
 	}
 	
 	public virtual void Start()
 	{
+		anim = (Animator)(GetComponent(typeof(Animator)));
 		anim.SetFloat("PlayOut", 0);
 	}
 	

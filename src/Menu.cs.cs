@@ -10,7 +10,6 @@ public class Menu : MonoBehaviour
 	
 	public Menu()
 	{
-		other = gameObject;
 	}
 	
 	static Menu()
@@ -20,6 +19,10 @@ public class Menu : MonoBehaviour
 	
 	public virtual void Start()
 	{
+		if (other == null)
+		{
+			other = gameObject;
+		}
 		// votei is static, so a dismissed menu stays hidden when the scene reloads.
 		if ((votei == false))
 		{

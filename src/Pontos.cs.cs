@@ -9,7 +9,6 @@ public class Pontos : MonoBehaviour
 	
 	public Pontos()
 	{
-		Hud = (Text)(GetComponent(typeof(Text)));
 	}
 	
 	static Pontos()
@@ -19,6 +18,7 @@ public class Pontos : MonoBehaviour
 	
 	public virtual void Start()
 	{
+		Hud = (Text)(GetComponent(typeof(Text)));
 	}
 	
 	public virtual void Update()

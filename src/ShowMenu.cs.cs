@@ -9,11 +9,14 @@ public class ShowMenu : MonoBehaviour
 	
 	public ShowMenu()
 	{
-		other = gameObject;
 	}
 	
 	public virtual void Start()
 	{
+		if (other == null)
+		{
+			other = gameObject;
+		}
 	}
 	
 	public virtual void Update()

@@ -36,7 +36,6 @@ namespace UnityEngine
 	{
 		// The loaded scene; a prefab is an object taken out of it.
 		public static List<GameObject> scene = new();
-		internal static GameObject adding;
 		internal List<Component> components = new();
 		internal bool destroyed;
 		public string name;
@@ -57,11 +56,11 @@ namespace UnityEngine
 		
 		public void SetActive(bool value) => activeSelf = value;
 		
-		// The component is attached before its constructor body runs.
+		// As in the engine, the component is attached only after its constructor has run.
 		public Component AddComponent(Type type)
 		{
-			adding = this;
 			Component c = (Component)Activator.CreateInstance(type);
+			c.gameObject = this;
 			components.Add(c);
 			return c;
 		}
@@ -79,7 +78,7 @@ namespace UnityEngine
 	
 	public class Component : Object
 	{
-		public GameObject gameObject = GameObject.adding;
+		public GameObject gameObject;
 		internal bool started;
 		public Transform transform => gameObject.transform;
 		public Component GetComponent(Type type) => gameObject.components.FirstOrDefault(type.IsInstanceOfType);
