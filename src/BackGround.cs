@@ -18,18 +18,16 @@ public class BackGround : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool vdd = true;
 		float offset = (Time.time * scrollSpeed);
 		// The texture scrolls only after the run starts.
-		if ((Player.comecar == vdd))
+		if (Player.comecar)
 		{
 			rend.material.SetTextureOffset("_MainTex", new Vector2(offset, 0));
 		}
 		
-		float x;
 		Vector3 position = transform.position;
 		// Follows the player on x only, so the backdrop keeps pace with the run.
-		position.x = (x = Player.posx);
+		position.x = Player.posx;
 		transform.position = position;
 	}
 	

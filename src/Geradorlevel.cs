@@ -35,10 +35,9 @@ public class Geradorlevel : MonoBehaviour
 		level++;
 		if ((inicial == false))
 		{
-			float x;
 			Vector3 position = transform.position;
 			// Every segment except the first moves 234.8 units ahead of its spawn point.
-			position.x = (x = transform.position.x + 234.8f);
+			position.x = transform.position.x + 234.8f;
 			transform.position = position;
 		}
 		

@@ -17,14 +17,13 @@ public class GerenteAudio : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool isTrue = true;
-		if ((intro == isTrue) && (Player.comecar == isTrue))
+		if (intro && Player.comecar)
 		{
 			Instantiate(audiocorrer);
 			Destroy(gameObject);
 		}
 		
-		if ((correr == isTrue) && (Player.morreu == isTrue))
+		if (correr && Player.morreu)
 		{
 			Instantiate(audioMorte);
 			Destroy(gameObject);

@@ -22,8 +22,7 @@ public class NPC : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool correr = true;
-		if ((Player.comecar == correr))
+		if (Player.comecar)
 		{
 			animator.SetFloat("Correr", 1);
 			// Catches up only while it is at least distancia behind the player.

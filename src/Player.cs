@@ -49,7 +49,6 @@ public class Player : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool velociadedeAdcional = true;
 		// Run speed rises with score. At shared bounds the later block wins, so 650 gives 15.
 		// Above 2050 speedM stays 18.
 		if (((Pontos.pontos >= 50) && (Pontos.pontos <= 250)))
@@ -89,14 +88,14 @@ public class Player : MonoBehaviour
 				animator.SetFloat("pular", 1);
 			}
 			
-			if ((comecar == velociadedeAdcional))
+			if (comecar)
 			{
 				animator.SetFloat("correr", 1);
 				// Forward speed is double speedM, so 8 gives 16 units per second.
 				moveDirection.x = (speedM * 2);
 			}
 			
-			if ((morreu == velociadedeAdcional))
+			if (morreu)
 			{
 				animator.SetFloat("morreu", 1);
 			}

@@ -23,11 +23,10 @@ public class Pontos : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool isTrue = true;
 		Hud.text = (("R$ ") + pontos);
 		// Saves only after death and only when the run beats the stored best; it is checked every
 		// frame.
-		if (((Player.morreu == isTrue) && (pontos > PlayerPrefs.GetInt("BestScore"))))
+		if (Player.morreu && (pontos > PlayerPrefs.GetInt("BestScore")))
 		{
 			PlayerPrefs.SetInt("BestScore", pontos);
 		}

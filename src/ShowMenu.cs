@@ -21,8 +21,7 @@ public class ShowMenu : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool morreu = true;
-		if ((Player.morreu == morreu))
+		if (Player.morreu)
 		{
 			// After death this starts a new coroutine every frame, and each one shows the menu 1.4
 			// s later.
