@@ -12,7 +12,7 @@ public class BestScore : MonoBehaviour
 	
 	public virtual void Start()
 	{
-		Hud = (Text)(GetComponent(typeof(Text)));
+		Hud = GetComponent<Text>();
 	}
 	
 	public virtual void Update()

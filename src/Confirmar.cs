@@ -12,7 +12,7 @@ public class Confirmar : MonoBehaviour
 	
 	public virtual void Start()
 	{
-		anim = (Animator)(GetComponent(typeof(Animator)));
+		anim = GetComponent<Animator>();
 		anim.SetFloat("PlayOut", 0);
 	}
 	

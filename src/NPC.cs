@@ -17,7 +17,7 @@ public class NPC : MonoBehaviour
 	
 	public virtual void Start()
 	{
-		animator = (Animator)(GetComponent(typeof(Animator)));
+		animator = GetComponent<Animator>();
 	}
 	
 	public virtual void Update()

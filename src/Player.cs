@@ -41,7 +41,7 @@ public class Player : MonoBehaviour
 	{
 		// Statics outlive scene loads, so the run state is reset here on each start.
 		Pontos.pontos = 0;
-		animator = (Animator)(GetComponent(typeof(Animator)));
+		animator = GetComponent<Animator>();
 		comecar = false;
 		morreu = false;
 		animator.SetFloat("morreu", 0);
@@ -74,7 +74,7 @@ public class Player : MonoBehaviour
 		// The background and the chaser read this every frame.
 		posx = transform.position.x;
 		Debug.Log((string.Empty + moveDirection.x));
-		CharacterController controller = (CharacterController)GetComponent<CharacterController>();
+		CharacterController controller = GetComponent<CharacterController>();
 		if (controller.isGrounded)
 		{
 			animator.SetFloat("pular", 0);

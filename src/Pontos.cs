@@ -18,7 +18,7 @@ public class Pontos : MonoBehaviour
 	
 	public virtual void Start()
 	{
-		Hud = (Text)(GetComponent(typeof(Text)));
+		Hud = GetComponent<Text>();
 	}
 	
 	public virtual void Update()

@@ -81,7 +81,6 @@ namespace UnityEngine
 		public GameObject gameObject;
 		internal bool started;
 		public Transform transform => gameObject.transform;
-		public Component GetComponent(Type type) => gameObject.components.FirstOrDefault(type.IsInstanceOfType);
 		public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
 		public bool CompareTag(string tag) => gameObject.tag == tag;
 	}
