@@ -79,7 +79,7 @@ public class Player : MonoBehaviour
 		{
 			animator.SetFloat("pular", 0);
 			// Velocity is rebuilt only on the ground. In the air the takeoff velocity carries on.
-			moveDirection = new Vector3(0, 0, 0);
+			moveDirection = Vector3.zero;
 			moveDirection = transform.TransformDirection(moveDirection);
 			moveDirection *= speed;
 			if ((Input.GetButton("Jump") || (Input.touchCount > 0)))
