@@ -2,8 +2,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// One test a job of ../shared/jobs.md, then the branches they rest on, through the scene that the start builds.
-public class Jobs
+// One test for each thing the game does for a player, then the branches they rest on, through the scene that the start builds.
+public class GameTests
 {
 	static GameObject Load()
 	{
